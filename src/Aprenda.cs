@@ -1,0 +1,97 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+/// <summary>
+/// Tutorial slideshow: exactly one of Tela1..Tela6 is active, chosen by slideAtual, which starts at
+/// 1.
+/// </summary>
+public class Aprenda : MonoBehaviour
+{
+    private int slideAtual;
+    public GameObject Tela1, Tela2, Tela3, Tela4, Tela5, Tela6;
+
+
+
+    void Start()
+    {
+        slideAtual = 1;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Re-applied every frame, so changing slideAtual is enough to switch slides. A value
+        // outside 1..6 matches no branch and leaves the last shown slide visible.
+        if (slideAtual == 1)
+        {
+            Tela1.SetActive(true);
+            Tela2.SetActive(false);
+            Tela3.SetActive(false);
+            Tela4.SetActive(false);
+            Tela5.SetActive(false);
+            Tela6.SetActive(false);
+        }
+        else if (slideAtual == 2)
+        {
+            Tela1.SetActive(false);
+            Tela2.SetActive(true);
+            Tela3.SetActive(false);
+            Tela4.SetActive(false);
+            Tela5.SetActive(false);
+            Tela6.SetActive(false);
+        }
+        else if (slideAtual == 3)
+        {
+            Tela1.SetActive(false);
+            Tela2.SetActive(false);
+            Tela3.SetActive(true);
+            Tela4.SetActive(false);
+            Tela5.SetActive(false);
+            Tela6.SetActive(false);
+        }
+        else if (slideAtual == 4)
+        {
+            Tela1.SetActive(false);
+            Tela2.SetActive(false);
+            Tela3.SetActive(false);
+            Tela4.SetActive(true);
+            Tela5.SetActive(false);
+            Tela6.SetActive(false);
+        }
+        else if (slideAtual == 5)
+        {
+            Tela1.SetActive(false);
+            Tela2.SetActive(false);
+            Tela3.SetActive(false);
+            Tela4.SetActive(false);
+            Tela5.SetActive(true);
+            Tela6.SetActive(false);
+        }
+        else if (slideAtual == 6)
+        {
+            Tela1.SetActive(false);
+            Tela2.SetActive(false);
+            Tela3.SetActive(false);
+            Tela4.SetActive(false);
+            Tela5.SetActive(false);
+            Tela6.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// No upper bound: pressing past 6 keeps counting, and each extra press needs a matching
+    /// btAnterior before slide 6 shows again.
+    /// </summary>
+    public void btProximo()
+    {
+        slideAtual++;
+    }
+
+    public void btAnterior()
+    {
+        slideAtual--;
+    }
+
+       
+}

@@ -1,0 +1,403 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Chest for the Centro-Oeste level. It asks one of three random questions and, when closed, stores
+/// FragmentoCentro as 3. FragmentoSertanejo reads and writes that same key and value.
+/// </summary>
+public class BauCentroOeste : MonoBehaviour
+{
+    public GameObject bau; //variável do bau
+    public LayerMask playerLayer; //layer para interagir
+    public GameObject aperteX; //aviso do botão x
+    public GameObject fragCentroOeste; //objeto fragmento da terceira fase
+    public GameObject tela; //objeto tela do bau aberto
+    /// <summary>
+    /// Holds 1 to 6. Draws 1 and 4 select question 1, 2 and 5 question 2, 3 and 6 question 3. The
+    /// answer buttons depend on it staying unchanged until the answer is handled.
+    /// </summary>
+    int sorteio; //variável para sorteio de perguntas. aleatório
+    public Text pergunta; //variável para inserir a pergunta
+    public Text resp1; //variável para inserir resposta 1
+    public Text resp2; //variável para inserir resposta 2
+    public Text resp3; //variável para inserir resposta 3
+    public Text resp4; //variável para inserir resposta 4
+    /// <summary>
+    /// Stays true while a question is open, so further X presses reopen it instead of drawing a new
+    /// one.
+    /// </summary>
+    public bool respondendo; //para fazer pergunta uma por uma
+    public Button resp1bt; //botao da resposta 1
+    public Button resp2bt; //botao da resposta 2
+    public Button resp3bt; //botao da resposta 3
+    public Button resp4bt; //botao da resposta 4
+    public AudioSource acertou; //som para quando acertou
+    public AudioSource errou; //som para quando errou
+    public GameObject telaPerguntas; //objeto caixa de perguntas
+    public GameObject telaAcertou; //objeto caixa de acerto
+    public GameObject telaErrou; //objeto caixa de erro
+
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        //condicão que verifica se o player já passou de fase
+        if (PlayerPrefs.GetInt("FragmentoCentro") == 3)
+        { //se já passou de fase 
+            // A stored 3 means the fragment was already earned, by this chest or by
+            // FragmentoSertanejo, so the chest is hidden.
+            bau.SetActive(false); // desativa o bau
+            fragCentroOeste.SetActive(true); //mostra o fragmento
+        }
+        else
+        { //se ainda não passou de fase
+            // A missing key reads as 0, so a new save always shows the chest.
+            bau.SetActive(true); //mostra o bau
+            fragCentroOeste.SetActive(false); //desativa o fragmento
+        }
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Runs every frame because proximity and the X key are checked here, not through a
+        // trigger.
+        Interage(); //chama função para interagir
+    }
+
+    //Chama o bau
+    public void Interage()
+    {
+        //condição que verifica se o player está próximo do  bau
+        if (Physics2D.OverlapCircle(transform.position, 1f, playerLayer) != null)
+        { //se o player estiver próximo do bau
+            // Shown while any collider on playerLayer is within 1 world unit of this object's
+            // position.
+            aperteX.SetActive(true); //aparece o aviso para aperta x
+            if (Input.GetKeyDown(KeyCode.X))
+            { //se apertar x
+                tela.SetActive(true); //a tela de abrir o bau aparece
+                telaPerguntas.SetActive(true); //liga a caixa de pergunta
+                // Both static speeds are set to 0 because only one character is active, and this
+                // script does not check which.
+                Personagem.speed = 0; //personagem fica parado
+                Feminino1.speed = 0; //personagem fica parado
+                // If a question is already open, the screens are shown again with the same text
+                // and no new draw.
+                if (respondendo == false)
+                { //se o jogador ainda n tiver respondido, chama a caixa de pergunta
+                    CaixaPerguntas();
+                }
+            }
+        }
+        else
+        { //se o player não estiver próximo do bau
+            aperteX.SetActive(false); //esconde o aviso de aperte X 
+        }
+    }
+
+    //Botão fechar depois do bau aberto
+    public void btFechar()
+    {
+        // Sets both characters back to speed 5, undoing the 0 from Interage.
+        Personagem.speed = 5; //liga o movimento do player
+        Feminino1.speed = 5; //liga o movimento do player
+        respondendo = false; //desativa a caixa de perguntas
+        tela.SetActive(false); //esconde a tela
+        telaAcertou.SetActive(false); //checa se a tela de acerto está desligada, caso esteja, ele desliga
+        // Start checks this exact value to hide the chest on later loads.
+        PlayerPrefs.SetInt("FragmentoCentro", 3); //diz para o jogo que o jogador já passou na fase
+        fragCentroOeste.SetActive(true); //mostra o fragmento
+        // Destroying this object also ends the per-frame Interage calls.
+        Destroy(this.gameObject); //detroe o objeto
+    }
+    //Faz o sorteio da perguntas
+    public void CaixaPerguntas()
+    {
+        // Set before drawing so another X press cannot draw again. The int Random.Range excludes
+        // 7, giving 1 to 6 and a 2 in 6 chance for each question.
+        respondendo = true;
+        //Sorteio
+        sorteio = Random.Range(1, 7);
+        //Perguntas para o sorteio 1 e 4
+        if (sorteio == 1 || sorteio == 4)
+        { //se o sorteio for 1 ou 4, os textos da Pergunta1 aparecem
+            // Example: a draw of 1 shows question 1, whose correct option is the third button. The
+            // slot holding the right answer is hardcoded in the btResp methods, so the texts and
+            // those methods must change together.
+            Pergunta1(); //Chama a pergunta 1
+        }
+        else if (sorteio == 2 || sorteio == 5) //se o sorteio for 2 ou 5, os textos da Pergunta2 aparecem
+        {
+            //Perguntas para o sorteio 2 e 5
+            Pergunta2(); //Chama a pergunta 2
+        }
+        else if (sorteio == 3 || sorteio == 6) //se o sorteio ofr 3 ou 6, os textos da Pergunta3 aparecem
+        {
+            //Perguntas para o sorteio 3 e 6
+            Pergunta3(); //Chama a pergunta 3
+        }
+    }
+
+    //Insere os textos na primeira pergunta
+    public void Pergunta1()
+    {
+        //Pergunta  
+        pergunta.text = "O que é comum encontrar nos campos da Região Centro-Oeste?";
+        //resposta 1
+        resp1.text = "Montanhas cobertas de neve";
+        //resposta 2
+        resp2.text = "Desertos de areia";
+        //resposta 3
+        resp3.text = "Bois, vacas e pastos";
+        //resposta 4
+        resp4.text = "Selvas tropicais";
+    }
+    //Insere os textos na segunda pergunta
+    public void Pergunta2()
+    {
+        //Pergunta
+        pergunta.text = "Qual cidade é considerada a capital do Brasil e está localizada no Planalto Central da Região Centro-Oeste?";
+        //Resposta 1
+        resp1.text = "São Paulo";
+        //Resposta 2
+        resp2.text = "Brasília";
+        //Resposta 3
+        resp3.text = "Belo Horizonte";
+        //Resposta 4
+        resp4.text = "Cuiabá";
+    }
+    //Insere os textos na terceira pergunta
+    public void Pergunta3()
+    {
+        //Pergunta
+        pergunta.text = "Além de bois, vacas e pastos, que outro elemento natural é comum nos campos da Região Centro-Oeste?";
+        //Resposta 1
+        resp1.text = "Desertos de areia";
+        //Resposta 2
+        resp2.text = "Selvas tropicais";
+        //Resposta 3
+        resp3.text = "Pantanal";
+        //Resposta 4
+        resp4.text = "Montanhas cobertas de neve";
+    }
+
+    //Botão da resposta 1
+    public void btResp1()
+    {
+        //Desativa os botões para só poder responder a pergunta uma vez
+        desativaBts();
+        //Se cair no sorteio 1 ou 4, a resposta 1 é errada
+        if (sorteio == 1 || sorteio == 4)
+        {
+            // Option 1 is wrong for every question. Disabling the buttons first stops a second
+            // click during the 2 seconds from queuing another Invoke.
+            resp1bt.GetComponent<Image>().color = Color.red; //mostra que a respota está errada
+            // chamaTelaErrou is found by its name string, so renaming it breaks the call without a
+            // compile error. The 2-second delay leaves the red color and sound visible first.
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+        }
+        //Se cair no sorteio 2 ou 5, a resposta 1 é errada
+        else if (sorteio == 2 || sorteio == 5)
+        {
+            resp1bt.GetComponent<Image>().color = Color.red; //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+        }
+        //Se cair no sorteio 3 ou 6, a resposta 1 é errada
+        else if (sorteio == 3 || sorteio == 6)
+        {
+            resp1bt.GetComponent<Image>().color = Color.red; //mostra que a respota está errada
+            errou.Play(); //toca o sopm de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+        }
+    }
+    //Botão da resposta 2
+    public void btResp2()
+    {
+        //Desativa os botões para só poder responder a pergunta uma vez
+        desativaBts();
+        //se cair no sorteio 1 ou 4, a resposta 2 é errada
+        if (sorteio == 1 || sorteio == 4)
+        {
+            resp2bt.GetComponent<Image>().color = Color.red;  //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+
+        }
+        //Se cair no sorteio 2 ou 5, a resposta 2 é correta
+        else if (sorteio == 2 || sorteio == 5)
+        {
+            // Option 2 is correct only for question 2, which is draws 2 and 5.
+            resp2bt.GetComponent<Image>().color = Color.green; //mostra que a respota está certa
+            acertou.Play(); //toca o som de certo
+            //chama a caixa de correto depois de 2 segundos
+            Invoke("chamaTelaAcertou", 2f);
+
+            print("Certo"); //informa que a resposta está certa
+
+        }
+        //se cair no sorteio 3 ou 6, a resposta 2 é errada
+        else if (sorteio == 3 || sorteio == 6)
+        {
+            resp2bt.GetComponent<Image>().color = Color.red;  //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+        }
+    }
+    //Botão da resposta 3
+    public void btResp3()
+    {
+
+        //Desativa os botões para só poder responder a pergunta uma vez
+        desativaBts();
+        //Se cair no sorteio 1 ou 4, a resposta 3 é correta
+        if (sorteio == 1 || sorteio == 4)
+        {
+            // Option 3 is correct for questions 1 and 3, which are draws 1, 3, 4 and 6.
+            resp3bt.GetComponent<Image>().color = Color.green;  //mostra que a respota está certa
+            acertou.Play(); //toca o som de certo
+            //chama a caixa de correto depois de 2 segundos
+            Invoke("chamaTelaAcertou", 2f);
+
+            print("Certo"); //informa que a resposta está certa
+        }
+        //Se cair no sorteio 2 ou 5, a resposta 3 é errada
+        else if (sorteio == 2 || sorteio == 5)
+        {
+            resp3bt.GetComponent<Image>().color = Color.red;  //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+        }
+        //Se cair no sorteio 3 ou 6, a resposta 3 é correta
+        else if (sorteio == 3 || sorteio == 6)
+        {
+            resp3bt.GetComponent<Image>().color = Color.green;  //mostra que a respota está certa
+            acertou.Play(); //toca o som de certo
+            //chama a caixa de correto depois de 2 segundos
+            Invoke("chamaTelaAcertou", 2f);
+
+            print("Certo"); //informa que a resposta está certa
+
+        }
+    }
+    //Botão da resposta 4
+    public void btResp4()
+    {
+
+        //Desativa os botões para só poder responder a pergunta uma vez
+        desativaBts();
+        //Se cair no sorteio 1 ou 4, a resposta 4 é errada
+        if (sorteio == 1 || sorteio == 4)
+        {
+            // Option 4 is wrong for every question.
+            resp4bt.GetComponent<Image>().color = Color.red;  //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errou");//informa que a resposta está errada
+
+
+        }
+        //Se cair no sorteio 2 ou 5, a resposta 4 é errada
+        else if (sorteio == 2 || sorteio == 5)
+        {
+            resp4bt.GetComponent<Image>().color = Color.red;  //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errou");//informa que a resposta está errada
+
+        }
+        //Se cair no sorteio 3 ou 6, a resposta 4 é errada
+        else if (sorteio == 3 || sorteio == 6)
+        {
+            resp4bt.GetComponent<Image>().color = Color.red; //mostra que a respota está errada
+            errou.Play(); //toca o som de errado
+            //chama a caixa de errado depois de 2 segundos
+            Invoke("chamaTelaErrou", 2f);
+
+            print("Errado"); //informa que a resposta está errada
+        }
+    }
+    //Função para desativar os botões (serve para o jogador só poder escolher uma alternativa por vez)
+    public void desativaBts()
+    {
+        //Desativa o interactable o botão resposta 1
+        resp1bt.interactable = false;
+        //Desativa o interactable o botão resposta 2
+        resp2bt.interactable = false;
+        //Desativa o interactable o botão resposta 3
+        resp3bt.interactable = false;
+        //Desativa o interactable o botão resposta 4
+        resp4bt.interactable = false;
+    }
+    //Função para ativar os botões, usado quando a resposta está errada, para voltar a responder
+    public void ativaBts()
+    {
+        //ativa o interactable o botão resposta 1
+        resp1bt.interactable = true;
+        //ativa o interactable o botão resposta 2
+        resp2bt.interactable = true;
+        //ativa o interactable o botão resposta 3
+        resp3bt.interactable = true;
+        //ativa o interactable o botão resposta 4
+        resp4bt.interactable = true;
+    }
+    //função para chamar a telaAcertou
+    private void chamaTelaAcertou()
+    {
+        // Buttons stay disabled after a correct answer, so no other option can be picked on this
+        // chest.
+        telaPerguntas.SetActive(false); //desativa a caixa de pergunta
+        telaAcertou.SetActive(true); //ativa a caixa de certo
+    }
+    //Função para chamar a telaErrou
+    private void chamaTelaErrou()
+    {
+        // After a wrong answer the buttons are re-enabled and turned white again for the next
+        // question. respondendo stays true.
+        telaPerguntas.SetActive(false); //desativa a caixa de pergunta
+        telaErrou.SetActive(true); //ativa a caixa de errado
+        ativaBts(); //ativa os botões
+        //desativa a cor do botão resp1
+        resp1bt.GetComponent<Image>().color = Color.white;
+        //desativa a cor do botão resp2
+        resp2bt.GetComponent<Image>().color = Color.white;
+        //desativa a cor do botão resp3
+        resp3bt.GetComponent<Image>().color = Color.white;
+        //desativa a cor do botão resp4
+        resp4bt.GetComponent<Image>().color = Color.white;
+    }
+    //Botão tentar depois do errado
+    public void btTentar()
+    {
+        // The new question is drawn before the box appears, so the text is ready when shown.
+        // Repeating the same question has a 2 in 6 chance.
+        CaixaPerguntas(); //cria outras perguntas, caso o jogador erre a última
+        telaErrou.SetActive(false); //desativa a caixa errada
+        telaPerguntas.SetActive(true); //ativa a caixa pergunta
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Static hazard: touching it costs one life and loads the lost-life or game-over screen.
+/// </summary>
+public class Estaca : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    private void OnCollisionEnter2D(Collision2D collision)
+    {
+        if (collision.gameObject.tag == "player")
+        {
+            // Lives saved in PlayerPrefs carry over into the next scene.
+            PlayerPrefs.SetInt("vidas", PlayerPrefs.GetInt("vidas") - 1);
+            if (PlayerPrefs.GetInt("vidas") >= 1)
+            {
+                SceneManager.LoadScene("TelaPerdeuVida");
+            }
+            else
+            {
+                
+                PlayerPrefs.SetInt("vidas", 0);
+                SceneManager.LoadScene("TelaGameOver");
+            }
+        }
+    }
+}
