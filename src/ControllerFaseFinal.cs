@@ -31,6 +31,9 @@ public class ControllerFaseFinal : MonoBehaviour
     {
         // Stage 5 makes the menu's continue button reopen this scene directly instead of the map.
         PlayerPrefs.SetInt("FaseAtual", 5);
+        // Each start of the stage, a retry too, gives the boss and the player their 3 duel lives.
+        InimigoBos.vidasDoBoss = 3;
+        InimigoBos.vidasDoPlayer = 3;
         quantVidas.text = PlayerPrefs.GetInt("vidas").ToString();
         fragFinal.SetActive(false);
 

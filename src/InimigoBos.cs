@@ -16,8 +16,8 @@ public class InimigoBos : MonoBehaviour
     private bool indoParaPontoB = true;
     public Animator animBoss;
     /// <summary>
-    /// Static fields are not reset when the scene reloads, so their values carry over across
-    /// retries during one run of the game.
+    /// Static fields survive a scene reload; ControllerFaseFinal gives both sides 3 again each time
+    /// the final stage starts, so a retry begins a full duel.
     /// </summary>
     public static int vidasDoBoss = 3;
     public static int vidasDoPlayer = 3;

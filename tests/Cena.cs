@@ -34,6 +34,34 @@ public abstract class Cena
         return new GameObject(nome).AddComponent<T>();
     }
 
+    protected const int CamadaDoJogador = 3;
+
+    /// <summary>
+    /// A player as the stages hold it: tagged "player", on its own layer, with a body and a collider.
+    /// </summary>
+    protected static GameObject Jogador(string nome = "Jogador")
+    {
+        GameObject jogador = new GameObject(nome);
+        jogador.tag = "player";
+        jogador.layer = CamadaDoJogador;
+        jogador.AddComponent<Rigidbody2D>();
+        jogador.AddComponent<BoxCollider2D>();
+        return jogador;
+    }
+
+    /// <summary>
+    /// A collision of the player with the object, delivered as the physics would.
+    /// </summary>
+    protected static void Colide(GameObject objeto, GameObject jogador, float alturaDoContato = 0)
+    {
+        objeto.SendMessage("OnCollisionEnter2D", new Collision2D(jogador, new Vector2(jogador.transform.position.x, alturaDoContato)));
+    }
+
+    protected static void Entra(GameObject objeto, GameObject jogador)
+    {
+        objeto.SendMessage("OnTriggerEnter2D", jogador.GetComponent<Collider2D>());
+    }
+
     protected static void Rodar(float segundos)
     {
         Motor.Rodar(segundos);
