@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -60,6 +61,38 @@ public abstract class Cena
     protected static void Entra(GameObject objeto, GameObject jogador)
     {
         objeto.SendMessage("OnTriggerEnter2D", jogador.GetComponent<Collider2D>());
+    }
+
+    /// <summary>
+    /// The script on a new object, with each public field the scene fills: a GameObject field gets
+    /// an inactive object named after it, a component field a new component of its type on an
+    /// object of its own (a button with its image). The test sets what the scene holds otherwise.
+    /// </summary>
+    protected static T Monta<T>() where T : MonoBehaviour, new()
+    {
+        T script = Novo<T>(typeof(T).Name);
+        foreach (FieldInfo campo in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
+        {
+            Type tipo = campo.FieldType;
+            if (tipo == typeof(GameObject))
+            {
+                campo.SetValue(script, Objeto(campo.Name));
+            }
+            else if (tipo == typeof(Transform))
+            {
+                campo.SetValue(script, new GameObject(campo.Name).transform);
+            }
+            else if (typeof(Component).IsAssignableFrom(tipo) && !tipo.IsAbstract && !typeof(MonoBehaviour).IsAssignableFrom(tipo))
+            {
+                GameObject objeto = new GameObject(campo.Name);
+                campo.SetValue(script, typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(tipo).Invoke(objeto, null));
+                if (tipo == typeof(UnityEngine.UI.Button))
+                {
+                    objeto.AddComponent<UnityEngine.UI.Image>();
+                }
+            }
+        }
+        return script;
     }
 
     protected static void Rodar(float segundos)
