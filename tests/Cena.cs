@@ -15,10 +15,15 @@ public abstract class Cena
 {
     protected Cena()
     {
-        SceneManager.LoadScene("Teste");
-        Motor.Quadro(0.02f);
+        NovaCena();
         PlayerPrefs.DeleteAll();
         Input.DefinirEixo("Horizontal", 0);
+    }
+
+    protected static void NovaCena()
+    {
+        SceneManager.LoadScene("Teste");
+        Motor.Quadro(0.02f);
     }
 
     protected static string CenaAtiva => SceneManager.GetActiveScene().name;
