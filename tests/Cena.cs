@@ -100,11 +100,6 @@ public abstract class Cena
         return script;
     }
 
-    protected static void Rodar(float segundos)
-    {
-        Motor.Rodar(segundos);
-    }
-
     /// <summary>
     /// Presses a button and runs the frame, then tells the scene that is active.
     /// </summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static UnityEngine.Motor;
 
 public class FaseTests : Cena
 {
@@ -243,7 +244,7 @@ public class FaseTests : Cena
         bool[] visto = new bool[5];
         for (int vez = 0; vez < 300 && System.Array.IndexOf(visto, false) >= 0; vez++)
         {
-            int moedas = visto[2] ? 30 : 80;
+            int moedas = visto[3] ? 30 : 80;
             PlayerPrefs.SetInt("vidas", 3);
             PlayerPrefs.SetInt("QuantMoedas", moedas);
             Sorte sorte = Monta<Sorte>();

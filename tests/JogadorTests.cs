@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static UnityEngine.Motor;
 
 public class JogadorTests : Cena
 {

@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static UnityEngine.Motor;
 
 public class MenuTests : Cena
 {

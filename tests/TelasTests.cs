@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static UnityEngine.Motor;
 
 public class TelasTests : Cena
 {
