@@ -28,18 +28,6 @@ public abstract class Cena
 
     protected static string CenaAtiva => SceneManager.GetActiveScene().name;
 
-    protected static GameObject Objeto(string nome, bool ativo = false)
-    {
-        GameObject objeto = new GameObject(nome);
-        objeto.SetActive(ativo);
-        return objeto;
-    }
-
-    protected static T Novo<T>(string nome = "objeto") where T : Component, new()
-    {
-        return new GameObject(nome).AddComponent<T>();
-    }
-
     protected const int CamadaDoJogador = 3;
 
     /// <summary>
@@ -75,13 +63,15 @@ public abstract class Cena
     /// </summary>
     protected static T Monta<T>() where T : MonoBehaviour, new()
     {
-        T script = Novo<T>(typeof(T).Name);
+        T script = new GameObject(typeof(T).Name).AddComponent<T>();
         foreach (FieldInfo campo in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
             Type tipo = campo.FieldType;
             if (tipo == typeof(GameObject))
             {
-                campo.SetValue(script, Objeto(campo.Name));
+                GameObject objeto = new GameObject(campo.Name);
+                objeto.SetActive(false);
+                campo.SetValue(script, objeto);
             }
             else if (tipo == typeof(Transform))
             {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static UnityEngine.Motor;
 
@@ -16,62 +15,33 @@ public class FaseFinalTests : Cena
     // with its two points and its head and front/back hitboxes.
     void MontaFase()
     {
+        fase = Monta<ControllerFaseFinal>();
         jogador = Jogador("PersonagemPrincipal");
-        fase = Novo<ControllerFaseFinal>("ControllerFaseFinal");
-        fase.quantMoedas = Novo<Text>();
-        fase.quantVidas = Novo<Text>();
-        fase.musicVida = Novo<AudioSource>();
         fase.PersonagemPrincipal = jogador;
-        fase.PersonagemFeminino1 = Objeto("Feminino1");
-        fase.ImGPerPrincipal = Novo<Image>();
-        fase.ImGPerFeminino1 = Novo<Image>();
-        fase.fragFinal = Objeto("FragmentoFinal");
-        fase.muscVitoria = Novo<AudioSource>();
-        fase.muscAtual = Novo<AudioSource>();
-        fase.MusicColeta = Novo<AudioSource>();
-        fase.hub1 = Objeto("Hub1", true);
-        fase.hub2 = Objeto("Hub2");
+        fase.hub1.SetActive(true);
         fase.muscAtual.Play();
 
-        boss = Novo<InimigoBos>("Boss");
+        boss = Monta<InimigoBos>();
         boss.gameObject.SetActive(false);
         boss.transform.position = new Vector3(89.42f, -2.2137f, 1f);
-        boss.pontoA = Novo<Transform>("PontoA");
         boss.pontoA.position = new Vector3(84f, -2.2137f, 1f);
-        boss.pontoB = Novo<Transform>("PontoB");
         boss.pontoB.position = new Vector3(95f, -2.2137f, 1f);
-        boss.animBoss = boss.gameObject.AddComponent<Animator>();
 
-        porta = Novo<IniciaDuelo>("Porta");
+        porta = Monta<IniciaDuelo>();
         porta.collider = porta.gameObject.AddComponent<BoxCollider2D>();
-        porta.Porta = Objeto("PortaFechada");
         porta.Inimigo = boss.gameObject;
         porta.hub1 = fase.hub1;
         porta.hub2 = fase.hub2;
-        porta.ImgPerso = Objeto("ImgPerso");
-        porta.ImgF1 = Objeto("ImgF1");
-        porta.portaSom = Novo<AudioSource>();
         porta.music = fase.muscAtual;
-        porta.music2 = Novo<AudioSource>();
-        porta.placa = Objeto("Placa", true);
-        porta.perV1 = Novo<Image>();
-        porta.perV2 = Novo<Image>();
-        porta.perV3 = Novo<Image>();
-        porta.bossV1 = Novo<Image>();
-        porta.bossV2 = Novo<Image>();
-        porta.bossV3 = Novo<Image>();
+        porta.placa.SetActive(true);
 
-        cabeca = Novo<Cabeca>("Cabeca");
+        cabeca = Monta<Cabeca>();
         cabeca.boss = boss.gameObject;
         cabeca.bossScript = boss;
-        cabeca.particulaBoss = Objeto("ParticulaBoss");
-        cabeca.bossLevouDano = Novo<AudioSource>();
 
-        frenteCosta = Novo<FrenteCosta>("FrenteCosta");
+        frenteCosta = Monta<FrenteCosta>();
         frenteCosta.personagemP = jogador;
         frenteCosta.personagemF1 = fase.PersonagemFeminino1;
-        frenteCosta.personagemLevouDano = Novo<AudioSource>();
-        frenteCosta.particulaPersonagem = Objeto("ParticulaPersonagem");
     }
 
     void AbrePortaETrazBoss()
@@ -87,6 +57,17 @@ public class FaseFinalTests : Cena
         Rodar(0.1f);
     }
 
+    void PerdeODuelo(int vidas)
+    {
+        PlayerPrefs.SetInt("vidas", vidas);
+        MontaFase();
+        Rodar(0.1f);
+        AbrePortaETrazBoss();
+        PerdeVidaDoDuelo();
+        PerdeVidaDoDuelo();
+        PerdeVidaDoDuelo();
+    }
+
     bool CoracoesCheios()
     {
         return porta.perV1.enabled && porta.perV2.enabled && porta.perV3.enabled
@@ -96,21 +77,9 @@ public class FaseFinalTests : Cena
     [Fact]
     public void Nova_tentativa_depois_de_perder_o_duelo_comeca_com_vidas_cheias()
     {
-        PlayerPrefs.SetInt("vidas", 3);
-        MontaFase();
-        Rodar(0.1f);
-        AbrePortaETrazBoss();
-        PerdeVidaDoDuelo();
-        PerdeVidaDoDuelo();
-        PerdeVidaDoDuelo();
+        PerdeODuelo(3);
         Assert.Equal("TelaPerdeuVida", CenaAtiva);
-
-        ControllerTelas telas = Novo<ControllerTelas>();
-        telas.personagem = Objeto("Personagem");
-        telas.feminino1 = Objeto("Feminino1");
-        telas.quantVidas = Novo<Text>();
-        telas.quantVidas2 = Novo<Text>();
-        Assert.Equal("03 Fase 06 Final", Carrega(telas.btRestart));
+        Assert.Equal("03 Fase 06 Final", Carrega(Monta<ControllerTelas>().btRestart));
 
         MontaFase();
         Rodar(0.1f);
@@ -204,13 +173,7 @@ public class FaseFinalTests : Cena
         Assert.Equal("Teste", CenaAtiva);
 
         NovaCena();
-        PlayerPrefs.SetInt("vidas", 0);
-        MontaFase();
-        Rodar(0.1f);
-        AbrePortaETrazBoss();
-        PerdeVidaDoDuelo();
-        PerdeVidaDoDuelo();
-        PerdeVidaDoDuelo();
+        PerdeODuelo(0);
         Assert.Equal("TelaGameOver", CenaAtiva);
         Assert.Equal(0, PlayerPrefs.GetInt("vidas"));
     }

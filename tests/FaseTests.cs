@@ -72,7 +72,6 @@ public class FaseTests : Cena
         CircleCollider2D circulo = coin.gameObject.AddComponent<CircleCollider2D>();
         GameObject jogador = Jogador();
         Rodar(0.02f);
-        Entra(new GameObject("Outro").AddComponent<BoxCollider2D>().gameObject, jogador);
         Entra(coin.gameObject, new GameObject("Pedra").AddComponent<BoxCollider2D>().gameObject);
         Assert.Equal(7, PlayerPrefs.GetInt("QuantMoedas"));
         Entra(coin.gameObject, jogador);

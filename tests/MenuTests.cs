@@ -1,20 +1,10 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static UnityEngine.Motor;
 
 public class MenuTests : Cena
 {
-    ControllerMenuScript Menu()
-    {
-        ControllerMenuScript menu = Novo<ControllerMenuScript>("Menu");
-        menu.submenuNovojogo = Objeto("Submenu");
-        menu.continuar = Novo<Button>("Continuar");
-        menu.btContinuarCor = menu.continuar.gameObject.AddComponent<Image>();
-        return menu;
-    }
-
     [Fact]
     public void Menu_da_vidas_libera_continuar_com_a_intro_e_novo_jogo_zera_tudo()
     {
@@ -22,7 +12,7 @@ public class MenuTests : Cena
         PlayerPrefs.SetInt("FragmentoNordeste", 4);
         PlayerPrefs.SetInt("QuantMoedas", 40);
         PlayerPrefs.SetInt("FaseAtual", 3);
-        ControllerMenuScript menu = Menu();
+        ControllerMenuScript menu = Monta<ControllerMenuScript>();
         Rodar(0.1f);
         Assert.Equal(3, PlayerPrefs.GetInt("vidas"));
         Assert.False(menu.continuar.interactable);
@@ -51,7 +41,7 @@ public class MenuTests : Cena
     public void Menu_mantem_vidas_que_ainda_restam()
     {
         PlayerPrefs.SetInt("vidas", 2);
-        Menu();
+        Monta<ControllerMenuScript>();
         Rodar(0.1f);
         Assert.Equal(2, PlayerPrefs.GetInt("vidas"));
     }
@@ -59,7 +49,7 @@ public class MenuTests : Cena
     [Fact]
     public void Botoes_do_menu_levam_a_cada_cena_e_sair_fecha_o_jogo()
     {
-        ControllerMenuScript menu = Menu();
+        ControllerMenuScript menu = Monta<ControllerMenuScript>();
         PlayerPrefs.SetInt("FaseAtual", 5);
         Assert.Equal("03 Fase 06 Final", Carrega(menu.btContinuar));
         PlayerPrefs.SetInt("FaseAtual", 4);

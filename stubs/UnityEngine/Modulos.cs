@@ -20,19 +20,8 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Video
 {
-    public class VideoPlayer : Behaviour
+    public class VideoPlayer : Reprodutor
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = true;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
     }
 }
 

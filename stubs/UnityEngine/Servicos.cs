@@ -121,7 +121,8 @@ namespace UnityEngine
         }
     }
 
-    public class AudioSource : Behaviour
+    // What sound and video share: they know whether they are playing.
+    public class Reprodutor : Behaviour
     {
         public bool isPlaying { get; private set; }
 
@@ -134,6 +135,10 @@ namespace UnityEngine
         {
             isPlaying = false;
         }
+    }
+
+    public class AudioSource : Reprodutor
+    {
     }
 
     public static class AudioListener
