@@ -16,7 +16,7 @@ namespace UnityEngine
         {
             if (!gameObject.activeSelf || Destruido)
             {
-                Debug.Log("Coroutine not started: " + name + " is inactive");
+                Debug.Log("Coroutine not started: " + gameObject.name + " is inactive");
                 return null;
             }
             Coroutine rotina = new Coroutine(this, routine);

@@ -35,15 +35,19 @@ namespace UnityEngine
                 corpo.transform.position = new Vector3(posicao.x + corpo.velocity.x * duracao, posicao.y + corpo.velocity.y * duracao, posicao.z);
             }
 
+            // A script that an earlier one switched off in this frame is skipped.
             List<MonoBehaviour> scripts = Componentes<MonoBehaviour>();
-            foreach (MonoBehaviour script in scripts.Where(s => !s.iniciado))
+            foreach (MonoBehaviour script in scripts)
             {
-                script.iniciado = true;
-                Chamar(script, "Start");
+                if (!script.iniciado && Ativo(script))
+                {
+                    script.iniciado = true;
+                    Chamar(script, "Start");
+                }
             }
             foreach (MonoBehaviour script in scripts)
             {
-                if (script.gameObject.activeSelf && script.enabled && !script.Destruido)
+                if (script.iniciado && Ativo(script))
                 {
                     Chamar(script, "Update");
                 }
@@ -99,6 +103,11 @@ namespace UnityEngine
             invocacoes.Clear();
             rotinas.Clear();
             destruicoes.Clear();
+        }
+
+        static bool Ativo(MonoBehaviour script)
+        {
+            return script.gameObject.activeSelf && script.enabled && !script.Destruido;
         }
 
         internal static List<T> Componentes<T>() where T : Component
