@@ -46,10 +46,14 @@ public class ControllerMenuScript : MonoBehaviour
 
     public void btContinuar()
     {
-        // The final stage is not on the map, so continuing into it skips the map.
+        // The final stage and the Sudeste second part (12) are not on the map, so continuing into them skips the map.
         if (PlayerPrefs.GetInt("FaseAtual") == 5)
         {
             SceneManager.LoadScene("03 Fase 06 Final");
+        }
+        else if (PlayerPrefs.GetInt("FaseAtual") == 12)
+        {
+            SceneManager.LoadScene("03 Fase 0201");
         }
         else
         {

@@ -52,6 +52,8 @@ public class MenuTests : Cena
         ControllerMenuScript menu = Monta<ControllerMenuScript>();
         PlayerPrefs.SetInt("FaseAtual", 5);
         Assert.Equal("03 Fase 06 Final", Carrega(menu.btContinuar));
+        PlayerPrefs.SetInt("FaseAtual", 12);
+        Assert.Equal("03 Fase 0201", Carrega(menu.btContinuar));
         PlayerPrefs.SetInt("FaseAtual", 4);
         Assert.Equal("02 Mapa", Carrega(menu.btContinuar));
         Assert.Equal("01 Sobre", Carrega(menu.btSobre));
