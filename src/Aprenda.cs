@@ -21,8 +21,7 @@ public class Aprenda : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Re-applied every frame, so changing slideAtual is enough to switch slides. A value
-        // outside 1..6 matches no branch and leaves the last shown slide visible.
+        // Re-applied every frame, so changing slideAtual is enough to switch slides.
         if (slideAtual == 1)
         {
             Tela1.SetActive(true);
@@ -80,17 +79,22 @@ public class Aprenda : MonoBehaviour
     }
 
     /// <summary>
-    /// No upper bound: pressing past 6 keeps counting, and each extra press needs a matching
-    /// btAnterior before slide 6 shows again.
+    /// Stops at slide 6, as btAnterior stops at slide 1.
     /// </summary>
     public void btProximo()
     {
-        slideAtual++;
+        if (slideAtual < 6)
+        {
+            slideAtual++;
+        }
     }
 
     public void btAnterior()
     {
-        slideAtual--;
+        if (slideAtual > 1)
+        {
+            slideAtual--;
+        }
     }
 
        

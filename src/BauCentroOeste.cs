@@ -75,7 +75,8 @@ public class BauCentroOeste : MonoBehaviour
             // Shown while any collider on playerLayer is within 1 world unit of this object's
             // position.
             aperteX.SetActive(true); //aparece o aviso para aperta x
-            if (Input.GetKeyDown(KeyCode.X))
+            // X is read only while the screen is closed, so the questions never cover a result.
+            if (Input.GetKeyDown(KeyCode.X) && tela.activeSelf == false)
             { //se apertar x
                 tela.SetActive(true); //a tela de abrir o bau aparece
                 telaPerguntas.SetActive(true); //liga a caixa de pergunta
@@ -83,8 +84,8 @@ public class BauCentroOeste : MonoBehaviour
                 // script does not check which.
                 Personagem.speed = 0; //personagem fica parado
                 Feminino1.speed = 0; //personagem fica parado
-                // If a question is already open, the screens are shown again with the same text
-                // and no new draw.
+                // If a question was left open, the screens are shown again with the same text and
+                // no new draw.
                 if (respondendo == false)
                 { //se o jogador ainda n tiver respondido, chama a caixa de pergunta
                     CaixaPerguntas();

@@ -65,7 +65,8 @@ public class BauNordeste : MonoBehaviour
         {
             aperteX.SetActive(true);
 
-            if (Input.GetKeyDown(KeyCode.X))
+            // X is read only while the screen is closed, so the questions never cover a result.
+            if (Input.GetKeyDown(KeyCode.X) && tela.activeSelf == false)
             {
 
                 tela.SetActive(true);
@@ -75,8 +76,8 @@ public class BauNordeste : MonoBehaviour
                 Personagem.speed = 0;
                 Feminino1.speed = 0;
 
-                // respondendo stops repeated X presses from drawing a new question while one is
-                // already on screen.
+                // respondendo stops a later X press from drawing a new question while one is
+                // still open.
                 if (respondendo == false)
                 {
                     CaixaPerguntas();

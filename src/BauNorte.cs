@@ -55,7 +55,8 @@ public class BauNorte : MonoBehaviour
         {
             aperteX.SetActive(true);
 
-            if (Input.GetKeyDown(KeyCode.X))
+            // X is read only while the screen is closed, so the questions never cover a result.
+            if (Input.GetKeyDown(KeyCode.X) && tela.activeSelf == false)
             {
 
                 tela.SetActive(true);
@@ -65,8 +66,8 @@ public class BauNorte : MonoBehaviour
                 Personagem.speed = 0;
                 Feminino1.speed = 0;
 
-                // Without this check every X press would draw a different question while
-                // answering.
+                // Without this check a later X press would draw a different question while one
+                // is still open.
                 if (respondendo == false)
                 {
                     CaixaPerguntas();

@@ -76,7 +76,8 @@ public class BauSudeste : MonoBehaviour
             // The prompt stays on while any collider on playerLayer is within 1 world unit of this
             // object's position.
             aperteX.SetActive(true); //aparece o aviso para aperta x
-            if (Input.GetKeyDown(KeyCode.X)) 
+            // X is read only while the screen is closed, so the questions never cover a result.
+            if (Input.GetKeyDown(KeyCode.X) && tela.activeSelf == false) 
             { //se apertar x
                 tela.SetActive(true); //a tela de abrir o bau aparece
                 telaPerguntas.SetActive(true); //liga a caixa de pergunta

@@ -67,7 +67,8 @@ public class BauSul : MonoBehaviour
         if (Physics2D.OverlapCircle(transform.position, 1, playerLayer) != null)
         {
             aperteX.SetActive(true);
-            if (Input.GetKeyDown(KeyCode.X))
+            // X is read only while the screen is closed, so the questions never cover a result.
+            if (Input.GetKeyDown(KeyCode.X) && tela.activeSelf == false)
             {
                 tela.SetActive(true);
                 telaPerguntas.SetActive(true);
@@ -75,8 +76,8 @@ public class BauSul : MonoBehaviour
                 // one is active.
                 Personagem.speed = 0;
                 Feminino1.speed = 0;
-                // While a question is open, pressing X again reopens the panel without drawing a
-                // new question.
+                // If a question was left open, pressing X again reopens the panel without drawing
+                // a new question.
                 if (respondendo == false)
                 {
                     CaixaPerguntas();

@@ -35,8 +35,8 @@ public class ControllerIntro : MonoBehaviour
     {
         vid1.SetActive(true);
         video1.Play();
-        // The menu appears 140 seconds after playback starts; skipping shows it sooner, but this
-        // pending call still runs.
+        // The menu appears 140 seconds after playback starts; skipping shows it sooner and cancels
+        // this pending call.
         Invoke("AtivaMenu", 140f);
     }
 
@@ -49,8 +49,7 @@ public class ControllerIntro : MonoBehaviour
     public void BtPlay()
     {
         menu.SetActive(false);
-        // Replaying schedules another timer for 140 seconds, in addition to any earlier one that
-        // is still pending.
+        // Replaying schedules another timer for 140 seconds; skipping cancelled the earlier one.
         Invoke("AtivaVideo", 0.5f);
         PlayerPrefs.SetInt("Intro", 1);
         btPular.SetActive(true);
@@ -73,6 +72,7 @@ public class ControllerIntro : MonoBehaviour
     {
         vid1.SetActive(false);
         video1.Stop();
+        CancelInvoke("AtivaMenu");
         menu.SetActive(true);
         btPular.SetActive(false);
     }

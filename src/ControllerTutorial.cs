@@ -46,6 +46,13 @@ public class ControllerTutorial : MonoBehaviour
         // The label is refreshed every frame from texto1, so changing the string is enough to
         // change the dialogue.
         texto.text = texto1;
+        // The chosen character's Start, which runs after this script's, sets the speed to 5 again,
+        // so it stays 0 here until the dialogue is closed and the finish button shows.
+        if (ativaBtFinalizarTutorial.activeSelf == false)
+        {
+            Personagem.speed = 0;
+            Feminino1.speed = 0;
+        }
         //validando tempo para mostrar ao player
         tempo = tempo + Time.deltaTime;
 

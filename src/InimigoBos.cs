@@ -14,6 +14,7 @@ public class InimigoBos : MonoBehaviour
     public float velocidadeMovimento = 3f;
     public float tempoDePausa = 3f;
     private bool indoParaPontoB = true;
+    private bool descontoVida = false;
     public Animator animBoss;
     /// <summary>
     /// Static fields survive a scene reload; ControllerFaseFinal gives both sides 3 again each time
@@ -43,6 +44,12 @@ public class InimigoBos : MonoBehaviour
         // requested until it happens.
         if(vidasDoPlayer == 0)
         {
+            // Losing the duel costs one saved life, only once while the load is pending.
+            if (descontoVida == false)
+            {
+                descontoVida = true;
+                PlayerPrefs.SetInt("vidas", PlayerPrefs.GetInt("vidas") - 1);
+            }
             //valida game over
             if (PlayerPrefs.GetInt("vidas") >= 1)
             {

@@ -31,6 +31,8 @@ public class Sorte : MonoBehaviour
     }
     public IEnumerator ativaSorteio()
     {
+        // Set before the first wait, so touches during the draw start no other one.
+        jasorteou = true;
         for(int i = 0; i<= 30; i++)
         {
         // Random.Range with ints excludes the upper bound, so values are 1 to 4.
@@ -40,8 +42,6 @@ public class Sorte : MonoBehaviour
         // The last roll of the final pass decides the outcome below.
         sorteia = Random.Range(1,5);
         bloco.sprite = Resources.Load<Sprite>("Sorte"+sorteia.ToString());
-        // Set inside the loop, so collisions during the first 0.07s can start another draw.
-        jasorteou = true;
         }
         if(sorteia == 1)
         {

@@ -79,6 +79,7 @@ public class FaseFinalTests : Cena
     {
         PerdeODuelo(3);
         Assert.Equal("TelaPerdeuVida", CenaAtiva);
+        Assert.Equal(2, PlayerPrefs.GetInt("vidas"));
         Assert.Equal("03 Fase 06 Final", Carrega(Monta<ControllerTelas>().btRestart));
 
         MontaFase();
@@ -173,7 +174,7 @@ public class FaseFinalTests : Cena
         Assert.Equal("Teste", CenaAtiva);
 
         NovaCena();
-        PerdeODuelo(0);
+        PerdeODuelo(1);
         Assert.Equal("TelaGameOver", CenaAtiva);
         Assert.Equal(0, PlayerPrefs.GetInt("vidas"));
     }

@@ -248,7 +248,11 @@ public class FaseTests : Cena
             Sorte sorte = Monta<Sorte>();
             Rodar(0.02f);
             Assert.Equal("Sorte", sorte.bloco.sprite.name);
-            Colide(sorte.gameObject, Jogador());
+            GameObject jogador = Jogador();
+            Colide(sorte.gameObject, jogador);
+            Rodar(0.02f);
+            // A second touch during the draw starts no other one.
+            Colide(sorte.gameObject, jogador);
             Rodar(1f);
             Assert.Matches("^Sorte[1-4]$", sorte.bloco.sprite.name);
             Assert.False(sorte.somBom.isPlaying || sorte.somRuim.isPlaying);

@@ -73,10 +73,16 @@ public class TelasTests : Cena
     ControllerTutorial Tutorial()
     {
         ControllerTutorial tutorial = Monta<ControllerTutorial>();
-        tutorial.PersonagemPrincipal.SetActive(true);
-        tutorial.PersonagemFeminino1.SetActive(true);
-        Personagem.speed = 5;
-        Feminino1.speed = 5;
+        new GameObject("Main Camera");
+        foreach (GameObject personagem in new[] { tutorial.PersonagemPrincipal, tutorial.PersonagemFeminino1 })
+        {
+            personagem.AddComponent<Rigidbody2D>();
+            personagem.AddComponent<Animator>();
+            personagem.SetActive(true);
+        }
+        // The characters' own Start sets the speed to 5 after the tutorial's.
+        tutorial.PersonagemPrincipal.AddComponent<Personagem>();
+        tutorial.PersonagemFeminino1.AddComponent<Feminino1>();
         return tutorial;
     }
 
@@ -146,7 +152,6 @@ public class TelasTests : Cena
             aprenda.btProximo();
             Rodar(0.02f);
         }
-        aprenda.btAnterior();
         aprenda.btAnterior();
         Rodar(0.02f);
         Assert.True(aprenda.Tela5.activeSelf);

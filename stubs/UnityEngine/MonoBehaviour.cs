@@ -12,6 +12,11 @@ namespace UnityEngine
             Motor.invocacoes.Add((this, methodName, Motor.tempo + time));
         }
 
+        public void CancelInvoke(string methodName)
+        {
+            Motor.invocacoes.RemoveAll(i => i.alvo == this && i.metodo == methodName);
+        }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (!gameObject.activeSelf || Destruido)
