@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class ControllerTutorial : MonoBehaviour
 {
     public Text texto; //Para ver texto no jogo
-    string texto1;
+    string textoDialogo;
     float tempo = 0; //validar tempo
     public GameObject caixaDialogo;
     public GameObject caixaTutorial;
@@ -43,9 +43,9 @@ public class ControllerTutorial : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The label is refreshed every frame from texto1, so changing the string is enough to
+        // The label is refreshed every frame from textoDialogo, so changing the string is enough to
         // change the dialogue.
-        texto.text = texto1;
+        texto.text = textoDialogo;
         // The chosen character's Start, which runs after this script's, sets the speed to 5 again,
         // so it stays 0 here until the dialogue is closed and the finish button shows.
         if (ativaBtFinalizarTutorial.activeSelf == false)
@@ -67,7 +67,7 @@ public class ControllerTutorial : MonoBehaviour
 
     public void chamaTexto1()
     {
-        texto1 = "Antes de comerçarmos nossa jornada, precisamos aprender algumas coisinhas. Primeiro, precisamos saber como nos movimentar por aqui e subir nas plataformas mais altas."; 
+        textoDialogo = "Antes de comerçarmos nossa jornada, precisamos aprender algumas coisinhas. Primeiro, precisamos saber como nos movimentar por aqui e subir nas plataformas mais altas."; 
     }
 
     public void btVamos()
@@ -97,7 +97,7 @@ public class ControllerTutorial : MonoBehaviour
 
     public void chamaTexto2()
     {
-        texto1 = "Muito bem! Aprendemos a nos movimentar pelo cenario.\nSe você quiser começar a jogar, basta apertar o botão finalizar tutorial que estará localizado na parte superior da tela no canto direito";
+        textoDialogo = "Muito bem! Aprendemos a nos movimentar pelo cenario.\nSe você quiser começar a jogar, basta apertar o botão finalizar tutorial que estará localizado na parte superior da tela no canto direito";
         caixaDialogo.SetActive(true);
     }
 
