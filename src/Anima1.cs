@@ -47,8 +47,7 @@ public class Anima1 : MonoBehaviour
     void Controle()
     {
 
-        // Any Personagem value other than 0, including an unset key read as 0, follows the same
-        // branch as in Anima.
+        // Follows the same branch as Anima: 0, or an unset key read as 0, is the main character.
         if (PlayerPrefs.GetInt("Personagem") == 0)
 
         {

@@ -23,8 +23,7 @@ public class BauCentroOeste : MonoBehaviour
     public Text resp3; //variável para inserir resposta 3
     public Text resp4; //variável para inserir resposta 4
     /// <summary>
-    /// Stays true while a question is open, so further X presses reopen it instead of drawing a new
-    /// one.
+    /// Stays true while a question is open, so no new one is drawn over it.
     /// </summary>
     public bool respondendo; //para fazer pergunta uma por uma
     public Button resp1bt; //botao da resposta 1
@@ -84,8 +83,7 @@ public class BauCentroOeste : MonoBehaviour
                 // script does not check which.
                 Personagem.speed = 0; //personagem fica parado
                 Feminino1.speed = 0; //personagem fica parado
-                // If a question was left open, the screens are shown again with the same text and
-                // no new draw.
+                // A new question is drawn only when none is open.
                 if (respondendo == false)
                 { //se o jogador ainda n tiver respondido, chama a caixa de pergunta
                     CaixaPerguntas();

@@ -85,8 +85,7 @@ public class BauSudeste : MonoBehaviour
                 // is active, and this script does not check which.
                 Personagem.speed = 0; //personagem fica parado
                 Feminino1.speed = 0; //personagem fica parado
-                // Pressing X again while respondendo is true only reopens the screens, so the same
-                // question and answers stay in place.
+                // A new question is drawn only when none is open.
                 if (respondendo == false) 
                 { //se o jogador ainda n tiver respondido, chama a caixa de pergunta
                     CaixaPerguntas();

@@ -76,8 +76,7 @@ public class BauSul : MonoBehaviour
                 // one is active.
                 Personagem.speed = 0;
                 Feminino1.speed = 0;
-                // If a question was left open, pressing X again reopens the panel without drawing
-                // a new question.
+                // A new question is drawn only when none is open.
                 if (respondendo == false)
                 {
                     CaixaPerguntas();
