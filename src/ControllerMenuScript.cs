@@ -46,7 +46,8 @@ public class ControllerMenuScript : MonoBehaviour
 
     public void btContinuar()
     {
-        // The final stage and the Sudeste second part (12) are not on the map, so continuing into them skips the map.
+        // The final stage and the Sudeste second part (12) are not on the map, so continuing into
+        // them skips the map.
         if (PlayerPrefs.GetInt("FaseAtual") == 5)
         {
             SceneManager.LoadScene("03 Fase 06 Final");
