@@ -330,14 +330,15 @@ public class TelasTests : Cena
         Rodar(0.2f);
         Assert.Equal("Fim", CenaAtiva);
 
-        foreach (string chave in new[] { "FaseAtual", "QuantMoedas", "FragmentoSul", "FragmentoSudeste", "FragmentoCentro", "FragmentoNordeste", "Intro" })
+        string[] chaves = { "FaseAtual", "QuantMoedas", "FragmentoSul", "FragmentoSudeste", "FragmentoCentro", "FragmentoNordeste", "Intro" };
+        foreach (string chave in chaves)
         {
             PlayerPrefs.SetInt(chave, 2);
         }
         PlayerPrefs.SetInt("vidas", 1);
         Monta<Fim>();
         Rodar(0.1f);
-        foreach (string chave in new[] { "FaseAtual", "QuantMoedas", "FragmentoSul", "FragmentoSudeste", "FragmentoCentro", "FragmentoNordeste", "Intro" })
+        foreach (string chave in chaves)
         {
             Assert.Equal(0, PlayerPrefs.GetInt(chave));
         }
